@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class CowScatter : MonoBehaviour {
+
+public GameObject cowParent;
+
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class SheepLeft : MonoBehaviour 
+{
+	public GameObject SheepCounterObj;
+	private GameObject CameraObj;
+	public int sheepCounter;
+	
+	void Start () 
+	{
+		
+	}
+
+	void Update () 
+	{
+		if (Constants.Game.state == "scoreboard" || Constants.Game.state == "scoreboardsheep" || Constants.Game.state == "scoreboardwait" || Constants.Game.state == "waitfadescoreboard" || Constants.Game.state == "scoreboardtime" || Constants.Game.state == "scoreboardwaitagain" || Constants.Game.state == "scoreboardcontinue" || Constants.Game.state == "scoreboardfadereplay" || Constants.Game.state == "scoreboardfadelevelselect" || Constants.Game.state == "scoreboardfadesystemmenu")
+		{
+			if(GetComponent<Text>().enabled == false)
+			{
+				GetComponent<Text>().enabled = true;
+			}
+		}
+		else if(GetComponent<Text>().enabled == true)
+		{
+			GetComponent<Text>().enabled = false;
+		}
+		if(Constants.Game.state == "waitforscoreboard")
+		{
+			sheepCounter = SheepCounterObj.GetComponent<SheepCounter>().sheepCounter;
+		}
+		GetComponent<Text>().text = string.Empty + sheepCounter;
+	}
+}

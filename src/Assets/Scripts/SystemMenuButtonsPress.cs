@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class SystemMenuButtonsPress : MonoBehaviour 
+{
+	GameObject CameraObj;
+	
+	void Start () 
+	{
+	
+	}
+
+	void FixedUpdate ()
+	{
+		if(Constants.Game.state == "systemmenu")
+		{
+			if(GetComponent<MeshCollider>().enabled == false)
+			{
+				GetComponent<MeshCollider>().enabled = true;
+			}
+		}
+		else if(GetComponent<MeshCollider>().enabled == true)
+		{
+			GetComponent<MeshCollider>().enabled = false;
+		}
+	}
+}

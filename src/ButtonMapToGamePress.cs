@@ -1,0 +1,35 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ButtonMapToGamePress : MonoBehaviour {
+    private GameObject CameraObj;
+
+    // Use this for initialization
+    void Start () {
+
+    }
+	
+	void FixedUpdate () {
+
+        if (Constants.Game.state == "playing")
+        {
+            if (Constants.Game.mapOn == true)
+            {
+                if (GetComponent<MeshCollider>().enabled == false)
+                {
+                    GetComponent<MeshCollider>().enabled = true;
+                }
+            }
+            else
+            {
+                if (GetComponent<MeshCollider>().enabled == true)
+                {
+                    GetComponent<MeshCollider>().enabled = false;
+                }
+
+            }
+        }
+       
+		
+	}
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ButtonPressLevelConfirm : MonoBehaviour {
+    private GameObject CameraObj;
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    void FixedUpdate()
+    {
+
+        if (Constants.Game.state == "levelselect" && Constants.Game.currentLevel != 0)
+        {
+            if (GetComponent<MeshCollider>().enabled == false)
+            {
+                GetComponent<MeshCollider>().enabled = true;
+            }
+        }
+        else
+        {
+            if (GetComponent<MeshCollider>().enabled == true)
+            {
+                GetComponent<MeshCollider>().enabled = false;
+            }
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ButtonReplay : MonoBehaviour {
+    private GameObject CameraObj;  // Use this for initialization
+    void Start () {
+
+    }
+	
+	void FixedUpdate()
+    {
+
+        if (Constants.Game.state == "scoreboardcontinue" || Constants.Game.state == "scoreboardfadelevelselect" || Constants.Game.state == "scoreboardfadesystemmenu" || Constants.Game.state == "scoreboardfadereplay")
+        {
+            if (Constants.Game.state == "scoreboardfadereplay")
+            {
+                GetComponent<tk2dSprite>().scale = new Vector3(0.9f, 0.9f, 0.9f);
+            }
+            else if (GetComponent<MeshRenderer>().enabled == false)
+            {
+                GetComponent<tk2dSprite>().scale = new Vector3(1f, 1f, 1f);
+            }
+            GetComponent<MeshRenderer>().enabled = true;
+        }
+        else
+        {
+            if (GetComponent<MeshRenderer>().enabled == true)
+            {
+                GetComponent<MeshRenderer>().enabled = false;
+            }
+        }
+    }
+    }
