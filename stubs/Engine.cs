@@ -16,6 +16,7 @@ namespace UnityEngine
 		// Forgets every object and all the engine's state, for a fresh start of the game.
 		public static void Reset()
 		{
+			foreach (GameObject o in objects) o.destroyedSelf = true;
 			objects.Clear();
 			pendingDestroy.Clear();
 			Physics.Reset();

@@ -16,6 +16,17 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 		public static implicit operator bool(Object o) { return !Dead(o); }
 
+		// The components of type T on the objects in the scene, in the order the objects were made.
+		public static T[] FindObjectsOfType<T>() where T : Object
+		{
+			var found = new List<T>();
+			foreach (GameObject o in GameObject.InScene())
+			{
+				foreach (Component c in o.components) if (c is T t) found.Add(t);
+			}
+			return found.ToArray();
+		}
+
 		// Carried out at the end of the frame.
 		public static void Destroy(Object obj) { if (!Dead(obj)) EngineLoop.pendingDestroy.Add(obj); }
 

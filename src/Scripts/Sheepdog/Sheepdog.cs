@@ -134,7 +134,7 @@ public class Sheepdog : MonoBehaviour
 		{
 			float j = i + 45.0f;
 		
-			if(angleTemp > i && angleTemp < j)
+			if(angleTemp >= i && angleTemp < j)
 			{
 				if(angleTemp > (i + 22.5f))
 				{
