@@ -91,7 +91,8 @@ public static class MainScene
 		Press(Ui("Quit", ui, 120f, -60f, typeof(PausedButtons)), "buttonquitplay", 160f, 70f);
 
 		// Scoreboard
-		Sprite("Scoreboard", ui, 0f, 0f, null, typeof(Scoreboard)).GetComponent<tk2dSprite>().spriteId = 22;
+		GameObject scoreboard = Sprite("Scoreboard", ui, 0f, 0f, null, typeof(Scoreboard));
+		scoreboard.GetComponent<tk2dSprite>().spriteId = 22;
 		Label("Scoreboard Title", ui, 0f, 230f, "SCOREBOARD", typeof(ScoreboardAppear));
 		Label("Scoreboard Level", ui, 0f, 190f, "", typeof(ScoreboardLevelTitleNumber));
 		GameObject sheepIn = Label("Sheep In", ui, -200f, 100f, "", typeof(SheepLeft));
@@ -106,6 +107,7 @@ public static class MainScene
 		Press(Sprite("Button Next", ui, 250f, -220f, "button next", typeof(ButtonNext), typeof(ButtonScoreboardPress)), "buttonnextpress", 140f, 60f);
 		Press(Sprite("Button Replay", ui, 0f, -220f, "button replay", typeof(ButtonReplay), typeof(ButtonScoreboardPress)), "buttonreplaypress", 140f, 60f);
 		Press(Sprite("Button System Menu", ui, -250f, -220f, "button menu", typeof(ButtonSystemMenu), typeof(ButtonScoreboardPress)), "buttonsystemmenupress", 140f, 60f);
+		scoreboard.GetComponent<Scoreboard>().SheepCounterObj = sheepCounter;
 		sheepIn.GetComponent<SheepLeft>().SheepCounterObj = sheepCounter;
 		sheepPoints.GetComponent<PointsSheepLeft>().SheepCounterObj = sheepCounter;
 		sheepPoints.GetComponent<PointsSheepLeft>().TotalPointsObj = totalPoints;
@@ -197,11 +199,7 @@ public static class MainScene
 		tutorial.SheepAsset = sheep;
 		tutorial.SheepdogAsset = sheepdog;
 
-		for (int level = 1; level <= 9; level++)
-		{
-			int n = level;
-			SceneManager.Register("Level" + n, () => BuildLevel(n));
-		}
+		for (int level = 1; level <= 9; level++) SceneManager.Register("Level" + level, BuildLevel);
 		SceneManager.Register("LevelTutorial1", () => BuildTutorial("tutorialsheepdogcircle", 1, 0f, -3f, 0f, 3f, -5f, 6f, 5f, 6f));
 		SceneManager.Register("LevelTutorial2", () => BuildTutorial("tutorialsheepdogcircle", 4, 0f, -3f, 0f, 6f, -8f, 10f, 8f, 12f));
 		SceneManager.Register("LevelTutorial3", () =>
@@ -211,12 +209,12 @@ public static class MainScene
 		});
 	}
 
-	// A level: the dog behind a flock of 12, the pen beyond the flock, a cow and a bone aside.
-	static void BuildLevel(int level)
+	// A level: the dog behind a flock of 12, the pen beyond the flock, a cow beside it and a bone aside.
+	static void BuildLevel()
 	{
 		Place("level sheepdog", 0f, -8f);
 		for (int i = 0; i < 12; i++) Place("level sheep", -1.5f + i % 4, i / 4);
-		Place("level cow", 9f, -4f + level);
+		Place("level cow", 5f, 1f);
 		Place("level bone", -6f, -6f);
 		Place("mapcamerapoint", 0f, -25f).transform.position = new Vector3(0f, 30f, -25f);
 		string[] pens = { "penforwardleft", "penforwardright", "penbackwardleft", "penbackwardright" };
