@@ -214,7 +214,7 @@ public static class MainScene
 	{
 		Place("level sheepdog", 0f, -8f);
 		for (int i = 0; i < 12; i++) Place("level sheep", -1.5f + i % 4, i / 4);
-		Place("level cow", 5f, 1f);
+		Place("level cow", 4f, 1f);
 		Place("level bone", -6f, -6f);
 		Place("mapcamerapoint", 0f, -25f).transform.position = new Vector3(0f, 30f, -25f);
 		string[] pens = { "penforwardleft", "penforwardright", "penbackwardleft", "penbackwardright" };
