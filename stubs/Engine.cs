@@ -119,7 +119,7 @@ namespace UnityEngine
 		public const float fixedDeltaTime = 0.02f;
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began }
 
 	public struct Touch
 	{

@@ -84,7 +84,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public float distance;
 	}
 
 	public struct Plane
@@ -128,7 +127,7 @@ namespace UnityEngine
 				if (t >= 0f && t <= maxDistance && t < best)
 				{
 					best = t;
-					hitInfo = new RaycastHit { collider = c, distance = t };
+					hitInfo = new RaycastHit { collider = c };
 				}
 			}
 			return hitInfo.collider != null;

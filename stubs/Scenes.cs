@@ -6,7 +6,7 @@ using UnityEngine;
 
 namespace UnityEngine.SceneManagement
 {
-	public enum LoadSceneMode { Single, Additive }
+	public enum LoadSceneMode { Additive }
 
 	public static class SceneManager
 	{
