@@ -46,7 +46,7 @@ public class GameHost
 		{
 			Collider target = Tappable(rest);
 			if (target == null) return "nothing called " + rest + " can be tapped now\n" + Screen();
-			Input.FeedTouch(Camera.main.WorldToScreenPoint(target.transform.position + target.transform.rotation * Vector3.Scale(target.transform.lossyScale, target.center)));
+			Input.FeedTouch(Camera.main.WorldToScreenPoint(target.transform.position));
 		}
 		else if (verb == "cancel")
 		{
