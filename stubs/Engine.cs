@@ -86,10 +86,7 @@ namespace UnityEngine
 			Time.deltaTime = Time.fixedDeltaTime * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Broadcast("Update");
-			foreach (GameObject o in GameObject.InScene())
-			{
-				foreach (Component c in o.components) if (c is AudioSource a) a.Advance(Time.deltaTime);
-			}
+			foreach (AudioSource a in Object.FindObjectsOfType<AudioSource>()) a.Advance(Time.deltaTime);
 			foreach (Object o in pendingDestroy.ToArray()) DestroyNow(o);
 			pendingDestroy.Clear();
 			SceneManagement.SceneManager.EndOfFrame();

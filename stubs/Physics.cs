@@ -1,6 +1,7 @@
 // Stand-in for Unity's physics (UnityEngine): colliders, rays, planes, raycasts and the trigger messages.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -108,12 +109,7 @@ namespace UnityEngine
 
 		internal static List<Collider> EnabledColliders()
 		{
-			var found = new List<Collider>();
-			foreach (GameObject o in GameObject.InScene())
-			{
-				foreach (Component c in o.components) if (c is Collider col && col.enabled) found.Add(col);
-			}
-			return found;
+			return Object.FindObjectsOfType<Collider>().Where(c => c.enabled).ToList();
 		}
 
 		// The nearest enabled collider that the ray hits within maxDistance.
