@@ -150,7 +150,7 @@ public static class MainScene
 		Controls controls = pointer.AddComponent<Controls>();
 		controls.CameraObj = camera;
 		controls.NoTouchIconObj = noTouch;
-		controls.touchInputMask = 1000;
+		controls.touchInputMask = 1 << 0; // the Default layer, where the touch areas are
 
 		Music music = new GameObject("Music").AddComponent<Music>();
 		music.AudioIntro = Sound(music.gameObject, "intro", 8f, false);

@@ -102,6 +102,7 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		public string tag = "Untagged";
+		public int layer;
 		public Transform transform;
 		internal List<Component> components = new List<Component>();
 		// The scene that built it ("" for the main scene), and whether it is a prefab held outside the scene.

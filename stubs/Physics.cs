@@ -112,13 +112,14 @@ namespace UnityEngine
 			return Object.FindObjectsOfType<Collider>().Where(c => c.enabled).ToList();
 		}
 
-		// The nearest enabled collider that the ray hits within maxDistance.
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
+		// The nearest enabled collider on a layer of layerMask that the ray hits within maxDistance.
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
 		{
 			hitInfo = new RaycastHit();
 			float best = float.PositiveInfinity;
 			foreach (Collider c in EnabledColliders())
 			{
+				if ((layerMask & (1 << c.gameObject.layer)) == 0) continue;
 				float t = c.Hit(ray);
 				if (t >= 0f && t <= maxDistance && t < best)
 				{

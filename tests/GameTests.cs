@@ -260,7 +260,9 @@ public class GameTests : IDisposable
 		Play("tap buttonpauseresume", "wait 1.5");
 		Assert.Equal("none", Constants.Game.pauseState);
 		Assert.True(Clock < clock - 0.5f);
-		Play("tap buttonpresspause", "wait 1", "tap buttonquitplay", "wait 5");
+		Play("tap buttonpresspause", "wait 1");
+		Assert.Equal("paused", Constants.Game.pauseState);
+		Play("tap buttonquitplay", "wait 5");
 		Assert.Equal("systemmenu", State);
 		Assert.Equal(0, Count("sheep") + Count("sheepdog") + Count("cow") + Count("bone"));
 	}

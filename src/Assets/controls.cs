@@ -67,7 +67,7 @@ public class Controls : MonoBehaviour {
 							Ray touchRay = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
 							RaycastHit touchHit;
 							
-							if(Physics.Raycast(touchRay, out touchHit, touchInputMask))
+							if(Physics.Raycast(touchRay, out touchHit, Mathf.Infinity, touchInputMask))
 							{
 								if(touchHit.collider.gameObject.tag == "buttonpresspause" || touchHit.collider.gameObject.tag == "buttonpressmaptogame" || touchHit.collider.gameObject.tag == "buttonpressgametomap")
 								{
@@ -135,7 +135,7 @@ public class Controls : MonoBehaviour {
 							Ray touchRay = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
 							RaycastHit touchHit;
 						
-							if(Physics.Raycast(touchRay, out touchHit, touchInputMask))
+							if(Physics.Raycast(touchRay, out touchHit, Mathf.Infinity, touchInputMask))
 							{
 								if(touchHit.collider.gameObject.tag == "buttonpressgametomap")
 								{
@@ -179,7 +179,7 @@ public class Controls : MonoBehaviour {
 						Ray touchRay = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
 						RaycastHit touchHit;
 						
-						if(Physics.Raycast(touchRay, out touchHit, touchInputMask))
+						if(Physics.Raycast(touchRay, out touchHit, Mathf.Infinity, touchInputMask))
 						{
 							switch(touchHit.collider.gameObject.tag)
 							{
@@ -215,7 +215,7 @@ public class Controls : MonoBehaviour {
 						Ray touchRay = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
 						RaycastHit touchHit;
 						
-						if(Physics.Raycast(touchRay, out touchHit, touchInputMask))
+						if(Physics.Raycast(touchRay, out touchHit, Mathf.Infinity, touchInputMask))
 						{
 							switch(touchHit.collider.gameObject.tag)
 							{
