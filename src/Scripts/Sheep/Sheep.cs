@@ -149,7 +149,7 @@ public class Sheep : MonoBehaviour
 				{
 					Vector3 directionToHerdPos = new Vector3(SheepdogObj.transform.position.x, 0.0f, SheepdogObj.transform.position.z) - ControlSheepHerding.GetComponent<SheepHerding>().HerdPosition;
 					
-					float directionToAngle = (Mathf.Atan2(directionToHerdPos.x, directionToHerdPos.z) * 57.29578f);
+					float directionToAngle = (Mathf.Atan2(directionToHerdPos.x, directionToHerdPos.z) * Mathf.Rad2Deg);
 					
 					if(directionToAngle < 180.0f)
 					{
@@ -184,7 +184,7 @@ public class Sheep : MonoBehaviour
 		{
 			Vector3 directionToCow = new Vector3(CowObj.transform.position.x, 0.0f, CowObj.transform.position.z) - new Vector3(transform.position.x, 0.0f, transform.position.z);
 			
-			float directionToAngle = (Mathf.Atan2(directionToCow.x, directionToCow.z) * 57.29578f);
+			float directionToAngle = (Mathf.Atan2(directionToCow.x, directionToCow.z) * Mathf.Rad2Deg);
 
 			if(directionToAngle < 180.0f)
 			{

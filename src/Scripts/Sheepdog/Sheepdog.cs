@@ -103,7 +103,7 @@ public class Sheepdog : MonoBehaviour
 		
 		Vector3 directionTo = new Vector3(controlsObj.transform.position.x, 0.0f, controlsObj.transform.position.z + 0.75f) - new Vector3(transform.position.x, 0.0f, transform.position.z);
 		
-		float directionToAngle = (Mathf.Atan2(directionTo.x, directionTo.z) * 57.29578f);
+		float directionToAngle = (Mathf.Atan2(directionTo.x, directionTo.z) * Mathf.Rad2Deg);
 		
 		SetWaypathAnglesAndDistance(directionToAngle, distanceTo);
 		
@@ -162,12 +162,12 @@ public class Sheepdog : MonoBehaviour
 				
 				float angleB = 180.0f - angleA - subtractedFromFirstTemp;
 
-				float usingTheSinusRule1 = distanceTo * Mathf.Sin(angleB * 0.017453292f);
+				float usingTheSinusRule1 = distanceTo * Mathf.Sin(angleB * Mathf.Deg2Rad);
 
-				float usingTheSinusRule2 = distanceTo * Mathf.Sin(subtractedFromFirstTemp * 0.017453292f);
+				float usingTheSinusRule2 = distanceTo * Mathf.Sin(subtractedFromFirstTemp * Mathf.Deg2Rad);
 				
-				distancePrimary = usingTheSinusRule1 / Mathf.Sin(angleA * 0.017453292f);
-				distanceSecondary = usingTheSinusRule2 / Mathf.Sin(angleA * 0.017453292f);
+				distancePrimary = usingTheSinusRule1 / Mathf.Sin(angleA * Mathf.Deg2Rad);
+				distanceSecondary = usingTheSinusRule2 / Mathf.Sin(angleA * Mathf.Deg2Rad);
 				
 				return;
 			}
