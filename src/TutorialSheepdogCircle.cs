@@ -14,7 +14,7 @@ public class TutorialSheepdogCircle : MonoBehaviour {
 			}
 			
 			float Distance = Vector3.Distance (transform.position, new Vector3 (SheepdogObj.transform.position.x, 0.0f, SheepdogObj.transform.position.z - 0.75f));
-			if (Distance < 1.25f && Constants.Game.GetComponent<Constants>().state == "tutorialplaying") {
+			if (Distance < 1.25f && Constants.Game.state == "tutorialplaying") {
 				Constants.Game.state = "tutorialgoal";
 			}
 		}

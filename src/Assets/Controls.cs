@@ -242,7 +242,7 @@ public class Controls : MonoBehaviour {
 								
 							case "buttonplaypress" :
 								Constants.Game.SelectTapLeaf.Play();
-								Constants.Game.GetComponent<Constants>().BlurShowInfo.StartScrolling();
+								Constants.Game.BlurShowInfo.StartScrolling();
 								Constants.Game.state = "titlemenufadesystemmenu";
 								break;
 						
@@ -268,8 +268,7 @@ public class Controls : MonoBehaviour {
 								
 							case "buttonlevelselect" :
 								SelectTapField.Play();
-								int theLevelSelected = touchHit.collider.gameObject.transform.parent.gameObject.GetComponent<LevelSelectLocked>().level;
-								Constants.Game.currentLevel = theLevelSelected;
+								Constants.Game.currentLevel = touchHit.collider.gameObject.transform.parent.gameObject.GetComponent<LevelSelectLocked>().level;
 								break;
 								
 							case "buttonlevelconfirm" :

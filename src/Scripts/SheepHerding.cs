@@ -35,7 +35,7 @@ public class SheepHerding : MonoBehaviour
 				averagePosition += Sheep.transform.position;
 			}
 			
-			Vector3 averagePositionTemp = averagePosition / (float)HerdedSheep.Count;
+			Vector3 averagePositionTemp = averagePosition / HerdedSheep.Count;
 			
 			foreach(GameObject Sheep in Sheeps)
 			{
@@ -53,7 +53,7 @@ public class SheepHerding : MonoBehaviour
 				averagePosition2 += Sheep.transform.position;
 			}
 			
-			HerdPosition = averagePosition2 / (float)AddSheep.Count;
+			HerdPosition = averagePosition2 / AddSheep.Count;
 			
 			AddSheep.Clear();
 		}

@@ -145,9 +145,9 @@ public class Sheep : MonoBehaviour
 			
 			if(distanceTo < distanceLightHerding && SheepdogObj.GetComponent<Sheepdog>().noWalking == false)
 			{
-				if(ControlSheepHerding.GetComponent<SheepHerding>().IsSheepListed(this.gameObject) && distanceTo < distanceLightHerding)
+				if(ControlSheepHerding.IsSheepListed(this.gameObject) && distanceTo < distanceLightHerding)
 				{
-					Vector3 directionToHerdPos = new Vector3(SheepdogObj.transform.position.x, 0.0f, SheepdogObj.transform.position.z) - ControlSheepHerding.GetComponent<SheepHerding>().HerdPosition;
+					Vector3 directionToHerdPos = new Vector3(SheepdogObj.transform.position.x, 0.0f, SheepdogObj.transform.position.z) - ControlSheepHerding.HerdPosition;
 					
 					float directionToAngle = (Mathf.Atan2(directionToHerdPos.x, directionToHerdPos.z) * Mathf.Rad2Deg);
 					
@@ -222,9 +222,7 @@ public class Sheep : MonoBehaviour
 		{
 			velocity = Quaternion.Euler(0.0f,direction,0.0f) * (Vector3.forward * 2.5f) * (distanceLightHerding / distanceTo);
 			
-			float velocitymagnitude = velocity.magnitude;
-			
-			if(velocitymagnitude > maxVelocityMagnitude)
+			if(velocity.magnitude > maxVelocityMagnitude)
 			{
 				velocity = velocity.normalized * maxVelocityMagnitude;
 			}
