@@ -91,8 +91,8 @@ public class Tutorial : MonoBehaviour {
 					Instantiate (SheepdogAsset, SheepdogObj.transform.position, assetOrientation);
 					Destroy (SheepdogObj);
 
-					GameObject[] SheepObjs2 = GameObject.FindGameObjectsWithTag ("level sheep");
-					foreach (GameObject SheepObj in SheepObjs2) {
+					GameObject[] SheepObjs = GameObject.FindGameObjectsWithTag ("level sheep");
+					foreach (GameObject SheepObj in SheepObjs) {
 						Instantiate (SheepAsset, SheepObj.transform.position, assetOrientation);
 						Destroy (SheepObj);
 					}
