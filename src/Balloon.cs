@@ -11,7 +11,7 @@ public class Balloon : MonoBehaviour {
 		ySpeed=Mathf.Lerp(0f,0.75f,timer);
 		fadeTimer=Mathf.Lerp(0f,3f,timer);
 		timer+=0.333f*Time.deltaTime;
-		transform.position+=new Vector3(0,(transform.position.y+ySpeed),0)*Time.deltaTime;
+		transform.position+=new Vector3(0,ySpeed,0)*Time.deltaTime;
 		if(fadeTimer<0.25f){
 			alpha=fadeTimer*3f;
 		}

@@ -33,7 +33,7 @@ public class Bone : MonoBehaviour {
     void OnTriggerEnter(Collider collision)
     {
 
-        if (Constants.Game.state == "playing" && collision.gameObject.tag == "sheepdogbonecollect")
+        if (!collected && Constants.Game.state == "playing" && collision.gameObject.tag == "sheepdogbonecollect")
         {
                 AudioEatBone.Play();
             Constants.Game.BonusTime(3);
